@@ -45,11 +45,10 @@ namespace UnityEngine {
 	
 	public class GameObject : Object {
 		
-		public string name;
 		public bool activeSelf { get; private set; } = true;
 		internal readonly List<Component> components = new List<Component>();
 		
-		public GameObject(string name) { this.name = name; }
+		public GameObject(string name) {}
 		
 		public void SetActive(bool value) { activeSelf = value; }
 		
@@ -72,7 +71,6 @@ namespace UnityEngine {
 		public float y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public override string ToString() { return "(" + x + ", " + y + ")"; }
 	}
 	
 	public static class Debug {
