@@ -13,7 +13,7 @@ public class AITurnCountPanel : OTObject {
 			
 			position = controller.position + panelOffset;
 			layer = 11;
-			counter.text = string.Empty + turnCount;
+			counter.text = turnCount.ToString();
 			Activate();
 		}
 		else {
